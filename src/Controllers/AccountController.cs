@@ -1,0 +1,231 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+using MvcApplication4.Models;
+
+namespace MvcApplication4.Controllers
+{
+    public class AccountController : Controller
+    {
+        public static Customer customer = new Customer();
+        public static List<Product> list = new List<Product>();
+        IAccountExtended acctExtended;
+
+        public AccountController(IAccountExtended i)
+        {
+            this.acctExtended = i;
+        }
+
+        public ActionResult Signup()
+        {
+            return View();
+        }
+
+        [HttpPost]
+        public ActionResult RegisterCustomer(Customer c)
+        {
+            if(acctExtended.addCustomerInfo(c))
+            {
+                TempData["message"] = "User Already exists";
+                return RedirectToAction("Signup");
+            }
+            else
+            {
+                acctExtended.saveCustomer(c);
+                TempData["UserRegistered"] = "User registered sucessfully. Please Login";
+                return RedirectToAction("Signin","Account");
+            }
+            
+        }
+
+        public ActionResult SignIn()
+        {
+            list.Clear();
+            return View();
+        }
+
+        [HttpPost]
+        public ActionResult AuthenticateCustomer(Customer c)
+        {
+            string name = c.Name;
+            string pass = c.Password;
+            Customer cust = null;
+            
+            if((cust = acctExtended.verfyCustomer(name, pass)) != null)
+            {
+                customer.Id = cust.Id;
+                customer.Name = cust.Name;
+                customer.Password = cust.Password;
+                customer.Phone = cust.Phone;
+                customer.Email = cust.Email;
+                customer.Adderss = cust.Adderss;
+                return RedirectToAction("IndexCustomer", "Account");
+            }
+            else
+            {
+                TempData["message"] = "Error ! Wrong Username OR Password";
+                return RedirectToAction("SignIn");
+            }
+        }
+
+        public ActionResult Signout()
+        {
+            list.Clear();
+            return RedirectToAction("Index", "Home");
+        }
+
+        public ActionResult IndexCustomer()
+        {
+            TempData["Items"] = list.Count;
+            TempData["Total"] = totalBill();
+            return View(acctExtended.getProductsList());
+        }
+
+        public ActionResult ContactByCustomer()
+        {
+            TempData["Items"] = list.Count;
+            TempData["Total"] = totalBill();
+            return View();
+        }
+
+        public ActionResult CDetailCategory()
+        {
+            string category = (string)TempData["Category"];
+            TempData["Items"] = list.Count;
+            TempData["Total"] = totalBill();
+            return View(acctExtended.getProductListByCategory(category));
+        }
+
+        [HttpPost]
+        public ActionResult CategoryDetail(string submit)
+        {
+            TempData["Category"] = submit;
+            return RedirectToAction("CDetailCategory", "Account");
+        }
+
+        public ActionResult CDetailBrand()
+        {
+            string brand = (string)TempData["Brand"];
+            TempData["Items"] = list.Count;
+            TempData["Total"] = totalBill();
+            return View(acctExtended.getProductListByBrand(brand));
+        }
+
+        [HttpPost]
+        public ActionResult BrandDetails(string submit)
+        {
+            TempData["Brand"] = submit;
+            return RedirectToAction("CDetailBrand", "Account");
+        }
+
+        public ActionResult DetailProduct(int id)
+        {
+            TempData["Items"] = list.Count;
+            TempData["Total"] = totalBill();
+            return View(acctExtended.findProduct(id));
+        }
+
+        public ActionResult AddToCart(int id)
+        {
+            Product p = acctExtended.findProduct(id);
+            list.Add(p);
+            TempData["ProductAdded"] = p.Name + " added to your Cart sucessfully";
+            return RedirectToAction("IndexCustomer", "Account");
+        }
+
+        public ActionResult MyAccount()
+        {
+            TempData["Items"] = list.Count;
+            TempData["Total"] = totalBill();
+            return View(list);
+        }
+
+        public double? totalBill()
+        {
+            double? total = 0;
+            for(int i = 0; i < list.Count; i++)
+            {
+                total = total + list[i].Price;
+            }
+            return total;
+        }
+
+        [HttpPost]
+        public ActionResult Checkout()
+        {
+            for (int i = 0; i < list.Count; i++)
+            {
+                History h = new History();
+                h.Cid = customer.Id;
+                h.Pid = list[i].Id;
+                h.Date = DateTime.Now;
+                acctExtended.saveHistory(h);
+            }
+            list.Clear();
+            TempData["ThankqShopping"] = "Thank you for shopping in Electronix Mr/Miss."+customer.Name+". Please visit again.";
+            return RedirectToAction("SignIn", "Account");
+        }
+
+        public ActionResult delete(int id)
+        {
+            Product p = acctExtended.findProduct(id);
+            foreach(Product pro in list)
+            {
+                if(pro.Id == id)
+                {
+                    list.Remove(pro);
+                    break;
+                }
+            }
+            return RedirectToAction("MyAccount", "Account");
+        }
+
+       
+        public JsonResult checkUser(string name)
+        {
+            Database1Entities db = new Database1Entities();
+            List<Customer> cust = db.Customers.ToList();
+            foreach(Customer c in cust)
+            {
+                if(c.Name.Equals(name))
+                {
+                    string v = "User alredy Exists";
+                    return Json(v, JsonRequestBehavior.AllowGet);
+                }
+            }
+            string v1 = "User available";
+            return Json(v1, JsonRequestBehavior.AllowGet);
+        }
+
+        [HttpPost]
+        public ActionResult SearchProduct()
+        {
+            string search = Request["search"];
+            TempData["Search"] = search;
+            return RedirectToAction("Search", "Account");
+        }
+
+        public ActionResult Search()
+        {
+            string prodName = (string)TempData["Search"];
+            Database1Entities db = new Database1Entities();
+            List<Product> prodAll = db.Products.ToList();
+            List<Product> prod = new List<Product>();
+            foreach(Product p in prodAll)
+            {
+                if(p.Name.Contains(prodName))
+                {
+                    prod.Add(p);
+                }
+            }
+            TempData["Items"] = list.Count;
+            TempData["Total"] = totalBill();
+            return View(prod);
+        }
+    }
+
+
+
+}

@@ -1,0 +1,49 @@
+using System.Web;
+using System.Web.Mvc;
+using MvcApplication4.Models;
+
+namespace MvcApplication4.Controllers
+{
+    public class AdminController : Controller
+    {
+        public IAdminExtended admin;
+
+        public AdminController(IAdminExtended i)
+        {
+            this.admin = i;
+        }
+        // GET: Admin
+        public ActionResult AdminLogin()
+        {
+            return View();
+        }
+
+        [HttpPost]
+        public ActionResult Login()
+        {
+            string Username = Request["UserName"];
+            string Password = Request["Password"];
+            string messageAdmin;
+            
+            if (admin.LoginChecker(Username, Password) == true)
+            {
+                messageAdmin = "Autheticated";
+                TempData["message"] = messageAdmin;
+                return RedirectToAction("AdminHome");
+            }
+            else
+            {
+                messageAdmin = "Wrong Username or Password";
+                TempData["message"] = messageAdmin;
+                return RedirectToAction("AdminLogin");
+            }
+            
+        }
+
+        public ActionResult AdminHome()
+        {
+            return View();
+        }
+
+    }
+}

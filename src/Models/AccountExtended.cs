@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+
+namespace MvcApplication4.Models
+{
+    public class AccountExtended : IAccountExtended
+    {
+        public bool addCustomerInfo(Customer c)
+        {
+            using (Database1Entities db = new Database1Entities())
+            {
+                var v = (from x in db.Customers.ToList()
+                         select x);
+
+                foreach (var item in v)
+                {
+                    if (item.Name.Equals(c.Name) && item.Email.Equals(c.Email) && item.Phone.Equals(c.Phone) && item.Adderss.Equals(c.Adderss))
+                    {
+                        return true;
+                    }
+                }
+                return false;
+            }
+        }
+
+        public void saveCustomer(Customer c)
+        {
+            using (Database1Entities db = new Database1Entities())
+            {
+                db.Customers.Add(c);
+                db.SaveChanges();
+            }
+        }
+
+        public Customer verfyCustomer(string n, string p)
+        {
+            using (Database1Entities db = new Database1Entities())
+            {
+                List<Customer> cust = db.Customers.ToList();
+                foreach(Customer c in cust)
+                {
+                    if(c.Name.Equals(n) && c.Password.Equals(p))
+                    {
+                        return c;
+                    }
+                }
+                return null;
+            }
+        }
+
+        public List<Product> getProductsList()
+        {
+            using (Database1Entities db = new Database1Entities())
+            {
+                return db.Products.ToList();
+            }
+        }
+
+        public List<Product> getProductListByCategory(String category)
+        {
+            using (Database1Entities db = new Database1Entities())
+            {
+                var prod = from x in db.Products
+                           where x.Category1.Equals(category)
+                           select x;
+                return prod.ToList();
+            }
+        }
+
+        public List<Product> getProductListByBrand(String brand)
+        {
+            using (Database1Entities db = new Database1Entities())
+            {
+                var prod = from x in db.Products
+                           where x.Brand1.Equals(brand)
+                           select x;
+                return prod.ToList();
+            }
+        }
+
+        public Product findProduct(int id)
+        {
+            using (Database1Entities db = new Database1Entities())
+            {
+                return db.Products.Find(id);
+            }
+        }
+
+        public void saveHistory(History h)
+        {
+            using (Database1Entities db = new Database1Entities())
+            {
+                db.Histories.Add(h);
+                db.SaveChanges();
+            }
+        }
+
+    }
+}

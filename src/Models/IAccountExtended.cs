@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+
+namespace MvcApplication4.Models
+{
+    public interface IAccountExtended
+    {
+        bool addCustomerInfo(Customer c);
+        void saveCustomer(Customer c);
+        Customer verfyCustomer(string n, string p);
+        List<Product> getProductsList();
+        List<Product> getProductListByCategory(string category);
+        List<Product> getProductListByBrand(string brand);
+        Product findProduct(int id);
+        void saveHistory(History h);
+    }
+}

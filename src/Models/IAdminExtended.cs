@@ -1,0 +1,7 @@
+namespace MvcApplication4.Models
+{
+    public interface IAdminExtended
+    {
+        bool LoginChecker(string username, string password);
+    }
+}
