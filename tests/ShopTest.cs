@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Specialized;
+using System.Data.SQLite;
+using System.IO;
+using System.Reflection;
+using System.Web;
+using System.Web.Mvc;
+using System.Web.Routing;
+using Moq;
+using MvcApplication4.App_Start;
+using Ninject;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    // Each test gets a fresh database made from the schema, and controllers built by the application's own kernel.
+    public abstract class ShopTest
+    {
+        private static readonly IKernel kernel = (IKernel)typeof(NinjectWebCommon)
+            .GetMethod("CreateKernel", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+
+        protected readonly string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+
+        protected ShopTest()
+        {
+            Directory.CreateDirectory(folder);
+            AppDomain.CurrentDomain.SetData("DataDirectory", folder);
+            Sql(File.ReadAllText("Database1.sql"));
+        }
+
+        protected void Sql(string sql)
+        {
+            using (var connection = new SQLiteConnection("Data Source=" + Path.Combine(folder, "Database1.sqlite")))
+            {
+                connection.Open();
+                new SQLiteCommand(sql, connection).ExecuteNonQuery();
+            }
+        }
+
+        protected T Controller<T>(NameValueCollection form = null, HttpFileCollectionBase files = null) where T : Controller
+        {
+            T controller = kernel.Get<T>();
+            var request = new Mock<HttpRequestBase>();
+            form = form ?? new NameValueCollection();
+            request.Setup(r => r[It.IsAny<string>()]).Returns((string key) => form[key]);
+            request.Setup(r => r.Form).Returns(form);
+            request.Setup(r => r.Files).Returns(files);
+            var http = new Mock<HttpContextBase>();
+            http.Setup(h => h.Request).Returns(request.Object);
+            http.Setup(h => h.Server.MapPath("../")).Returns(folder + "/");
+            controller.ControllerContext = new ControllerContext(http.Object, new RouteData(), controller);
+            return controller;
+        }
+    }
+}
