@@ -30,6 +30,16 @@ namespace Tests
             Sql(File.ReadAllText("Database1.sql"));
         }
 
+        protected const string Products = "INSERT INTO Products (Name, Price, Category1, Brand1) VALUES "
+            + "('Phone X', 100, 'Phones', 'Acme'), ('Laptop Y', 900, 'Laptops', 'Acme'), ('Phone Z', 200, 'Phones', 'Zeta')";
+
+        // The view that MVC finds for an action on Linux, where file names are case-sensitive.
+        public static bool ViewExists(string controller, string action)
+        {
+            string views = "../../../../src/Views/";
+            return File.Exists(views + controller + "/" + action + ".cshtml") || File.Exists(views + "Shared/" + action + ".cshtml");
+        }
+
         protected void Sql(string sql)
         {
             using (var connection = new SQLiteConnection("Data Source=" + Path.Combine(folder, "Database1.sqlite")))

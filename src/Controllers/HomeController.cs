@@ -37,7 +37,7 @@ namespace MvcApplication4.Controllers
         public ActionResult CategoryDetail(string submit)
         {
             TempData["Category"] = submit;
-            return RedirectToAction("details", "Home");
+            return RedirectToAction("Details", "Home");
         }
 
         public ActionResult Details1()
@@ -50,7 +50,7 @@ namespace MvcApplication4.Controllers
         public ActionResult BrandDetails(string submit)
         {
             TempData["Brand"] = submit;
-            return RedirectToAction("details1", "Home");
+            return RedirectToAction("Details1", "Home");
         }
 
         public ActionResult DetailProduct(int id)

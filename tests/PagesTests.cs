@@ -1,0 +1,22 @@
+using Xunit;
+
+namespace Tests
+{
+    public class PagesTests
+    {
+        [Fact]
+        public void EveryPageHasItsViewFile()
+        {
+            string[] pages =
+            {
+                "Home/Index", "Home/contact", "Home/Details", "Home/Details1", "Home/DetailProduct", "Home/Search",
+                "Info/ShippingInfo",
+            };
+            foreach (string page in pages)
+            {
+                string[] parts = page.Split('/');
+                Assert.True(ShopTest.ViewExists(parts[0], parts[1]), page);
+            }
+        }
+    }
+}
