@@ -10,6 +10,8 @@ namespace Tests
             string[] pages =
             {
                 "Home/Index", "Home/contact", "Home/Details", "Home/Details1", "Home/DetailProduct", "Home/Search",
+                "Account/Signup", "Account/SignIn", "Account/IndexCustomer", "Account/ContactByCustomer", "Account/CDetailCategory",
+                "Account/CDetailBrand", "Account/DetailProduct", "Account/MyAccount", "Account/Search",
                 "Info/ShippingInfo",
             };
             foreach (string page in pages)

@@ -35,7 +35,7 @@ namespace MvcApplication4.Controllers
             {
                 acctExtended.saveCustomer(c);
                 TempData["UserRegistered"] = "User registered sucessfully. Please Login";
-                return RedirectToAction("Signin","Account");
+                return RedirectToAction("SignIn","Account");
             }
             
         }
