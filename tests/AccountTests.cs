@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
 using System.Web.Mvc;
@@ -17,11 +16,6 @@ namespace Tests
             Sql(Products + "; INSERT INTO Customers (Name, Password, Phone, Email, Adderss) VALUES ('ann', 'pw', '123', 'ann@shop', 'Street 1')");
             account = Controller<AccountController>(new NameValueCollection { { "search", "Lap" } });
             account.SignIn();
-        }
-
-        private static List<string> Names(ActionResult result)
-        {
-            return ((List<Product>)((ViewResult)result).Model).Select(p => p.Name).ToList();
         }
 
         private static string Action(ActionResult result)

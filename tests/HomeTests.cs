@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
 using System.Web.Mvc;
@@ -13,11 +12,6 @@ namespace Tests
         public HomeTests()
         {
             Sql(Products);
-        }
-
-        private static List<string> Names(ActionResult result)
-        {
-            return ((List<Product>)((ViewResult)result).Model).Select(p => p.Name).ToList();
         }
 
         [Fact]

@@ -1,13 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Data.SQLite;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
 using Moq;
 using MvcApplication4.App_Start;
+using MvcApplication4.Models;
 using Ninject;
 using Xunit;
 
@@ -38,6 +41,12 @@ namespace Tests
         {
             string views = "../../../../src/Views/";
             return File.Exists(views + controller + "/" + action + ".cshtml") || File.Exists(views + "Shared/" + action + ".cshtml");
+        }
+
+        // The names of the products that a list page shows.
+        protected static List<string> Names(ActionResult result)
+        {
+            return ((List<Product>)((ViewResult)result).Model).Select(p => p.Name).ToList();
         }
 
         protected void Sql(string sql)
