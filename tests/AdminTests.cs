@@ -58,7 +58,7 @@ namespace Tests
         public void ViewProductsListsTheProducts()
         {
             Sql(Products);
-            Assert.Equal(3, ((List<Product>)((ViewResult)Controller<ProductsController>().ViewProducts()).Model).Count);
+            Assert.Equal(3, Names(Controller<ProductsController>().ViewProducts()).Count);
         }
 
         [Fact]
