@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
 using System.Web.Mvc;
@@ -13,8 +14,9 @@ namespace Tests
 
         public AccountTests()
         {
-            Sql(Products + "; INSERT INTO Customers (Name, Password, Phone, Email, Adderss) VALUES ('ann', 'pw', '123', 'ann@shop', 'Street 1')");
+            Sql(Products);
             account = Controller<AccountController>(new NameValueCollection { { "search", "Lap" } });
+            account.RegisterCustomer(new Customer { Name = "ann", Password = "pw", Phone = "123", Email = "ann@shop", Adderss = "Street 1" });
             account.SignIn();
         }
 
@@ -39,13 +41,19 @@ namespace Tests
             var again = new Customer { Name = "bob", Password = "y", Phone = "9", Email = "bob@shop", Adderss = "Road 2" };
             Assert.Equal("Signup", Action(account.RegisterCustomer(again)));
             Assert.Equal("User Already exists", account.TempData["message"]);
+            using (var db = new Database1Entities())
+            {
+                Assert.NotEqual("x", db.Customers.Single(c => c.Name == "bob").Password);
+            }
+            account.RegisterCustomer(new Customer { Name = "cy" });
+            Assert.Equal("Signup", Action(account.RegisterCustomer(new Customer { Name = "cy" })));
         }
 
         [Fact]
         public void SignInChecksThePassword()
         {
             Assert.Equal("IndexCustomer", Action(account.AuthenticateCustomer(new Customer { Name = "ann", Password = "pw" })));
-            Assert.Equal("ann@shop", AccountController.customer.Email);
+            Assert.Equal("ann@shop", account.customer.Email);
             Assert.Equal("SignIn", Action(account.AuthenticateCustomer(new Customer { Name = "ann", Password = "no" })));
             Assert.Equal("Error ! Wrong Username OR Password", account.TempData["message"]);
         }
@@ -73,6 +81,14 @@ namespace Tests
         }
 
         [Fact]
+        public void EachVisitorHasItsOwnCart()
+        {
+            account.AddToCart(1);
+            session = new Dictionary<string, object>();
+            Assert.Empty(Names(Controller<AccountController>().MyAccount()));
+        }
+
+        [Fact]
         public void CheckoutStoresTheHistoryAndEmptiesTheCart()
         {
             account.AuthenticateCustomer(new Customer { Name = "ann", Password = "pw" });
@@ -83,7 +99,7 @@ namespace Tests
             {
                 Assert.Equal(new[] { "1 1", "1 3" }, db.Histories.ToList().Select(h => h.Cid + " " + h.Pid));
             }
-            Assert.Empty(AccountController.list);
+            Assert.Empty(account.list);
             Assert.Contains("ann", (string)account.TempData["ThankqShopping"]);
         }
 
@@ -92,6 +108,7 @@ namespace Tests
         {
             account.SearchProduct();
             Assert.Equal(new[] { "Laptop Y" }, Names(account.Search()));
+            Assert.Equal(3, Names(Controller<AccountController>().Search()).Count);
         }
 
         [Fact]
@@ -99,7 +116,7 @@ namespace Tests
         {
             account.AddToCart(1);
             var home = (RedirectToRouteResult)account.Signout();
-            Assert.Empty(AccountController.list);
+            Assert.Empty(account.list);
             Assert.Equal("Home", home.RouteValues["controller"]);
             Assert.Equal("Index", home.RouteValues["action"]);
         }

@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Web;
@@ -16,6 +18,21 @@ namespace Tests
         private static NameValueCollection Fields(string name, string price)
         {
             return new NameValueCollection { { "Name", name }, { "Description", "New" }, { "Price", price }, { "Cat", "Tablets" }, { "Bran", "Zeta" } };
+        }
+
+        // Runs the step where dates are written with dots and numbers read with a decimal comma.
+        private static void German(Action step)
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                step();
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         private static List<Product> Stored()
@@ -35,6 +52,24 @@ namespace Tests
             admin = Controller<AdminController>(new NameValueCollection { { "UserName", "admin" }, { "Password", "admin" } });
             Assert.Equal("AdminLogin", ((RedirectToRouteResult)admin.Login()).RouteValues["action"]);
             Assert.Equal("Wrong Username or Password", admin.TempData["message"]);
+            Sql("DELETE FROM Admins");
+            Assert.Equal("AdminLogin", ((RedirectToRouteResult)admin.Login()).RouteValues["action"]);
+        }
+
+        [Fact]
+        public void AdminPagesNeedTheLogin()
+        {
+            var admin = Controller<AdminController>(new NameValueCollection { { "UserName", "admin" }, { "Password", "admin123" } });
+            var products = Controller<ProductsController>();
+            var context = new ActionExecutingContext(products.ControllerContext, new Mock<ActionDescriptor>().Object, new Dictionary<string, object>());
+            ((IActionFilter)products).OnActionExecuting(context);
+            Assert.Equal("AdminLogin", ((RedirectToRouteResult)context.Result).RouteValues["action"]);
+            Assert.Equal("AdminLogin", ((RedirectToRouteResult)admin.AdminHome()).RouteValues["action"]);
+            admin.Login();
+            Assert.IsType<ViewResult>(admin.AdminHome());
+            context.Result = null;
+            ((IActionFilter)products).OnActionExecuting(context);
+            Assert.Null(context.Result);
         }
 
         [Fact]
@@ -47,11 +82,17 @@ namespace Tests
             var files = new Mock<HttpFileCollectionBase>();
             files.Setup(f => f.Count).Returns(1);
             files.Setup(f => f[0]).Returns(file.Object);
-            Controller<ProductsController>(Fields("Tablet T", "350.5"), files.Object).SaveProduct(null);
+            German(() => Controller<ProductsController>(Fields("Tablet T", "350.5"), files.Object).SaveProduct(null));
             Product p = Stored().Single();
             Assert.Equal(new object[] { "Tablet T", 350.5, "Tablets", "Zeta" }, new object[] { p.Name, p.Price, p.Category1, p.Brand1 });
             Assert.EndsWith("tablet.png", p.Path);
             Assert.True(File.Exists(Path.Combine(folder, "Images", "uploads", p.Path)));
+            file.Setup(f => f.FileName).Returns("page.aspx");
+            var products = Controller<ProductsController>(Fields("Page", "1"), files.Object);
+            products.SaveProduct(null);
+            Assert.Equal("Only image files can be uploaded", products.TempData["message"]);
+            Assert.Single(Stored());
+            Assert.Single(Directory.GetFiles(Path.Combine(folder, "Images", "uploads")));
         }
 
         [Fact]
@@ -65,9 +106,9 @@ namespace Tests
         public void UpdateConfirmChangesTheProduct()
         {
             Sql(Products);
-            Controller<ProductsController>(Fields("Phone X2", "120")).UpdateConfirm(1);
+            German(() => Controller<ProductsController>(Fields("Phone X2", "120.5")).UpdateConfirm(1));
             Product p = Stored().First();
-            Assert.Equal(new object[] { "Phone X2", 120.0, "Tablets", "Zeta", "New" }, new object[] { p.Name, p.Price, p.Category1, p.Brand1, p.Description });
+            Assert.Equal(new object[] { "Phone X2", 120.5, "Tablets", "Zeta", "New" }, new object[] { p.Name, p.Price, p.Category1, p.Brand1, p.Description });
         }
 
         [Fact]

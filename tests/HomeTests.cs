@@ -52,6 +52,7 @@ namespace Tests
             Assert.Equal(new[] { "Phone X", "Phone Z" }, Names(home.Search()));
             home.TempData["Search"] = "Tablet";
             Assert.Empty(Names(home.Search()));
+            Assert.Equal(3, Names(Controller<HomeController>().Search()).Count);
         }
     }
 }

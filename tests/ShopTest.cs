@@ -26,6 +26,9 @@ namespace Tests
 
         protected readonly string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
 
+        // The session that the next controllers share: a new one stands for another visitor.
+        protected Dictionary<string, object> session = new Dictionary<string, object>();
+
         protected ShopTest()
         {
             Directory.CreateDirectory(folder);
@@ -69,6 +72,12 @@ namespace Tests
             var http = new Mock<HttpContextBase>();
             http.Setup(h => h.Request).Returns(request.Object);
             http.Setup(h => h.Server.MapPath("../")).Returns(folder + "/");
+            var values = session;
+            var state = new Mock<HttpSessionStateBase>();
+            state.Setup(s => s[It.IsAny<string>()]).Returns((string key) => values.TryGetValue(key, out object value) ? value : null);
+            state.SetupSet(s => s[It.IsAny<string>()] = It.IsAny<object>()).Callback((string key, object value) => values[key] = value);
+            state.Setup(s => s.Remove(It.IsAny<string>())).Callback((string key) => values.Remove(key));
+            http.Setup(h => h.Session).Returns(state.Object);
             controller.ControllerContext = new ControllerContext(http.Object, new RouteData(), controller);
             return controller;
         }

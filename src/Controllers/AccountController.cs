@@ -9,8 +9,9 @@ namespace MvcApplication4.Controllers
 {
     public class AccountController : Controller
     {
-        public static Customer customer = new Customer();
-        public static List<Product> list = new List<Product>();
+        // The signed-in customer and the cart belong to the visitor's session.
+        public Customer customer { get { return (Customer)(Session["Customer"] ?? (Session["Customer"] = new Customer())); } }
+        public List<Product> list { get { return (List<Product>)(Session["Cart"] ?? (Session["Cart"] = new List<Product>())); } }
         IAccountExtended acctExtended;
 
         public AccountController(IAccountExtended i)
@@ -73,6 +74,7 @@ namespace MvcApplication4.Controllers
         public ActionResult Signout()
         {
             list.Clear();
+            Session.Remove("Customer");
             return RedirectToAction("Index", "Home");
         }
 
@@ -187,9 +189,10 @@ namespace MvcApplication4.Controllers
         {
             Database1Entities db = new Database1Entities();
             List<Customer> cust = db.Customers.ToList();
+            db.Dispose();
             foreach(Customer c in cust)
             {
-                if(c.Name.Equals(name))
+                if(string.Equals(c.Name, name))
                 {
                     string v = "User alredy Exists";
                     return Json(v, JsonRequestBehavior.AllowGet);
@@ -209,9 +212,10 @@ namespace MvcApplication4.Controllers
 
         public ActionResult Search()
         {
-            string prodName = (string)TempData["Search"];
+            string prodName = (string)TempData["Search"] ?? "";
             Database1Entities db = new Database1Entities();
             List<Product> prodAll = db.Products.ToList();
+            db.Dispose();
             List<Product> prod = new List<Product>();
             foreach(Product p in prodAll)
             {

@@ -28,6 +28,7 @@ namespace MvcApplication4.Controllers
             if (admin.LoginChecker(Username, Password) == true)
             {
                 messageAdmin = "Autheticated";
+                Session["Admin"] = Username;
                 TempData["message"] = messageAdmin;
                 return RedirectToAction("AdminHome");
             }
@@ -42,6 +43,10 @@ namespace MvcApplication4.Controllers
 
         public ActionResult AdminHome()
         {
+            if (Session["Admin"] == null)
+            {
+                return RedirectToAction("AdminLogin");
+            }
             return View();
         }
 

@@ -68,9 +68,10 @@ namespace MvcApplication4.Controllers
 
         public ActionResult Search()
         {
-            string prodName = (string)TempData["Search"];
+            string prodName = (string)TempData["Search"] ?? "";
             Database1Entities db = new Database1Entities();
             List<Product> prodAll = db.Products.ToList();
+            db.Dispose();
             List<Product> prod = new List<Product>();
             foreach (Product p in prodAll)
             {

@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using MvcApplication4.Models;
@@ -16,6 +18,15 @@ namespace MvcApplication4.Controllers
             this.pInterface = i;
         }
 
+        // Only an admin who has logged in reaches these pages.
+        protected override void OnActionExecuting(ActionExecutingContext filterContext)
+        {
+            if (Session["Admin"] == null)
+            {
+                filterContext.Result = RedirectToAction("AdminLogin", "Admin");
+            }
+        }
+
         // GET: Products
         public ActionResult AddProducts()
         {
@@ -29,10 +40,10 @@ namespace MvcApplication4.Controllers
                 Product p = new Product();
                 p.Name = Request["Name"];
                 p.Description = Request["Description"];
-                p.Price = float.Parse(Request["Price"]);
+                p.Price = float.Parse(Request["Price"], CultureInfo.InvariantCulture);
                 p.Category1 = Request.Form["Cat"];
                 p.Brand1 = Request.Form["Bran"];
-                String[] today = DateTime.Now.ToString().Split(new char[] { '/' });
+                String[] today = DateTime.Now.ToString(CultureInfo.InvariantCulture).Split(new char[] { '/' });
                 String date = today[0] + today[1];
                 String[] time = today[2].Split(new char[] { ':' });
                 date = date + time[0] + time[1] + time[2];
@@ -41,6 +52,12 @@ namespace MvcApplication4.Controllers
 
                 for (int i = 0; i < Request.Files.Count; i++)
                 {
+                    // Images only, so that no uploaded script runs; an empty file field has no extension.
+                    if (!new[] { "", ".jpg", ".jpeg", ".png", ".gif", ".bmp" }.Contains(Path.GetExtension(Request.Files[i].FileName).ToLowerInvariant()))
+                    {
+                        TempData["message"] = "Only image files can be uploaded";
+                        return RedirectToAction("AddProducts", "Products");
+                    }
                     p.Path = date + Path.GetFileName(Request.Files[i].FileName);
                     Request.Files[i].SaveAs(rootPath+ date + Path.GetFileName(Request.Files[i].FileName));
                 }
@@ -70,7 +87,7 @@ namespace MvcApplication4.Controllers
             p.Category1 = Request.Form["Cat"];
             p.Brand1 = Request.Form["Bran"];
             p.Description = Request["Description"];
-            p.Price = float.Parse(Request["Price"]);
+            p.Price = float.Parse(Request["Price"], CultureInfo.InvariantCulture);
             pInterface.saveProduct(p);
             return RedirectToAction("ViewProducts");
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
+using System.Web.Helpers;
 
 namespace MvcApplication4.Models
 {
@@ -16,7 +17,7 @@ namespace MvcApplication4.Models
 
                 foreach (var item in v)
                 {
-                    if (item.Name.Equals(c.Name) && item.Email.Equals(c.Email) && item.Phone.Equals(c.Phone) && item.Adderss.Equals(c.Adderss))
+                    if (string.Equals(item.Name, c.Name) && string.Equals(item.Email, c.Email) && string.Equals(item.Phone, c.Phone) && string.Equals(item.Adderss, c.Adderss))
                     {
                         return true;
                     }
@@ -29,6 +30,7 @@ namespace MvcApplication4.Models
         {
             using (Database1Entities db = new Database1Entities())
             {
+                c.Password = Crypto.HashPassword(c.Password ?? "");
                 db.Customers.Add(c);
                 db.SaveChanges();
             }
@@ -41,7 +43,7 @@ namespace MvcApplication4.Models
                 List<Customer> cust = db.Customers.ToList();
                 foreach(Customer c in cust)
                 {
-                    if(c.Name.Equals(n) && c.Password.Equals(p))
+                    if(string.Equals(c.Name, n) && Crypto.VerifyHashedPassword(c.Password, p ?? ""))
                     {
                         return c;
                     }

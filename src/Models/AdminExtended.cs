@@ -1,4 +1,5 @@
 using System.Web;
+using System.Web.Helpers;
 
 namespace MvcApplication4.Models
 {
@@ -10,7 +11,7 @@ namespace MvcApplication4.Models
             {
                 Admin adminUser = db.Admins.Find(1);
 
-                if(adminUser.UserName.Equals(username) && adminUser.Password.Equals(password))
+                if(adminUser != null && adminUser.UserName.Equals(username) && Crypto.VerifyHashedPassword(adminUser.Password, password))
                 {
                     return true;
                 }
