@@ -99,7 +99,7 @@ namespace Tests
             {
                 Assert.Equal(new[] { "1 1", "1 3" }, db.Histories.ToList().Select(h => h.Cid + " " + h.Pid));
             }
-            Assert.Empty(account.list);
+            Assert.Empty(account.cart);
             Assert.Contains("ann", (string)account.TempData["ThankqShopping"]);
         }
 
@@ -116,7 +116,7 @@ namespace Tests
         {
             account.AddToCart(1);
             var home = (RedirectToRouteResult)account.Signout();
-            Assert.Empty(account.list);
+            Assert.Empty(account.cart);
             Assert.Equal("Home", home.RouteValues["controller"]);
             Assert.Equal("Index", home.RouteValues["action"]);
         }

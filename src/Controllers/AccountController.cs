@@ -11,7 +11,7 @@ namespace MvcApplication4.Controllers
     {
         // The signed-in customer and the cart belong to the visitor's session.
         public Customer customer { get { return (Customer)(Session["Customer"] ?? (Session["Customer"] = new Customer())); } }
-        public List<Product> list { get { return (List<Product>)(Session["Cart"] ?? (Session["Cart"] = new List<Product>())); } }
+        public List<Product> cart { get { return (List<Product>)(Session["Cart"] ?? (Session["Cart"] = new List<Product>())); } }
         IAccountExtended acctExtended;
 
         public AccountController(IAccountExtended i)
@@ -27,7 +27,7 @@ namespace MvcApplication4.Controllers
         [HttpPost]
         public ActionResult RegisterCustomer(Customer c)
         {
-            if(acctExtended.addCustomerInfo(c))
+            if(acctExtended.customerExists(c))
             {
                 TempData["message"] = "User Already exists";
                 return RedirectToAction("Signup");
@@ -43,7 +43,7 @@ namespace MvcApplication4.Controllers
 
         public ActionResult SignIn()
         {
-            list.Clear();
+            cart.Clear();
             return View();
         }
 
@@ -54,7 +54,7 @@ namespace MvcApplication4.Controllers
             string pass = c.Password;
             Customer cust = null;
             
-            if((cust = acctExtended.verfyCustomer(name, pass)) != null)
+            if((cust = acctExtended.verifyCustomer(name, pass)) != null)
             {
                 customer.Id = cust.Id;
                 customer.Name = cust.Name;
@@ -73,21 +73,21 @@ namespace MvcApplication4.Controllers
 
         public ActionResult Signout()
         {
-            list.Clear();
+            cart.Clear();
             Session.Remove("Customer");
             return RedirectToAction("Index", "Home");
         }
 
         public ActionResult IndexCustomer()
         {
-            TempData["Items"] = list.Count;
+            TempData["Items"] = cart.Count;
             TempData["Total"] = totalBill();
             return View(acctExtended.getProductsList());
         }
 
         public ActionResult ContactByCustomer()
         {
-            TempData["Items"] = list.Count;
+            TempData["Items"] = cart.Count;
             TempData["Total"] = totalBill();
             return View();
         }
@@ -95,7 +95,7 @@ namespace MvcApplication4.Controllers
         public ActionResult CDetailCategory()
         {
             string category = (string)TempData["Category"];
-            TempData["Items"] = list.Count;
+            TempData["Items"] = cart.Count;
             TempData["Total"] = totalBill();
             return View(acctExtended.getProductListByCategory(category));
         }
@@ -110,7 +110,7 @@ namespace MvcApplication4.Controllers
         public ActionResult CDetailBrand()
         {
             string brand = (string)TempData["Brand"];
-            TempData["Items"] = list.Count;
+            TempData["Items"] = cart.Count;
             TempData["Total"] = totalBill();
             return View(acctExtended.getProductListByBrand(brand));
         }
@@ -124,7 +124,7 @@ namespace MvcApplication4.Controllers
 
         public ActionResult DetailProduct(int id)
         {
-            TempData["Items"] = list.Count;
+            TempData["Items"] = cart.Count;
             TempData["Total"] = totalBill();
             return View(acctExtended.findProduct(id));
         }
@@ -132,24 +132,24 @@ namespace MvcApplication4.Controllers
         public ActionResult AddToCart(int id)
         {
             Product p = acctExtended.findProduct(id);
-            list.Add(p);
+            cart.Add(p);
             TempData["ProductAdded"] = p.Name + " added to your Cart sucessfully";
             return RedirectToAction("IndexCustomer", "Account");
         }
 
         public ActionResult MyAccount()
         {
-            TempData["Items"] = list.Count;
+            TempData["Items"] = cart.Count;
             TempData["Total"] = totalBill();
-            return View(list);
+            return View(cart);
         }
 
         public double? totalBill()
         {
             double? total = 0;
-            for(int i = 0; i < list.Count; i++)
+            for(int i = 0; i < cart.Count; i++)
             {
-                total = total + list[i].Price;
+                total = total + cart[i].Price;
             }
             return total;
         }
@@ -157,15 +157,15 @@ namespace MvcApplication4.Controllers
         [HttpPost]
         public ActionResult Checkout()
         {
-            for (int i = 0; i < list.Count; i++)
+            for (int i = 0; i < cart.Count; i++)
             {
                 History h = new History();
                 h.Cid = customer.Id;
-                h.Pid = list[i].Id;
+                h.Pid = cart[i].Id;
                 h.Date = DateTime.Now;
                 acctExtended.saveHistory(h);
             }
-            list.Clear();
+            cart.Clear();
             TempData["ThankqShopping"] = "Thank you for shopping in Electronix Mr/Miss."+customer.Name+". Please visit again.";
             return RedirectToAction("SignIn", "Account");
         }
@@ -173,11 +173,11 @@ namespace MvcApplication4.Controllers
         public ActionResult delete(int id)
         {
             Product p = acctExtended.findProduct(id);
-            foreach(Product pro in list)
+            foreach(Product pro in cart)
             {
                 if(pro.Id == id)
                 {
-                    list.Remove(pro);
+                    cart.Remove(pro);
                     break;
                 }
             }
@@ -224,7 +224,7 @@ namespace MvcApplication4.Controllers
                     prod.Add(p);
                 }
             }
-            TempData["Items"] = list.Count;
+            TempData["Items"] = cart.Count;
             TempData["Total"] = totalBill();
             return View(prod);
         }

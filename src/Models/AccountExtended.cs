@@ -8,7 +8,7 @@ namespace MvcApplication4.Models
 {
     public class AccountExtended : IAccountExtended
     {
-        public bool addCustomerInfo(Customer c)
+        public bool customerExists(Customer c)
         {
             using (Database1Entities db = new Database1Entities())
             {
@@ -36,7 +36,7 @@ namespace MvcApplication4.Models
             }
         }
 
-        public Customer verfyCustomer(string n, string p)
+        public Customer verifyCustomer(string n, string p)
         {
             using (Database1Entities db = new Database1Entities())
             {

@@ -4,9 +4,9 @@ namespace MvcApplication4.Models
 {
     public interface IAccountExtended
     {
-        bool addCustomerInfo(Customer c);
+        bool customerExists(Customer c);
         void saveCustomer(Customer c);
-        Customer verfyCustomer(string n, string p);
+        Customer verifyCustomer(string n, string p);
         List<Product> getProductsList();
         List<Product> getProductListByCategory(string category);
         List<Product> getProductListByBrand(string brand);
