@@ -50,11 +50,9 @@ namespace MvcApplication4.Controllers
         [HttpPost]
         public ActionResult AuthenticateCustomer(Customer c)
         {
-            string name = c.Name;
-            string pass = c.Password;
-            Customer cust = null;
+            Customer cust = acctExtended.verifyCustomer(c.Name, c.Password);
             
-            if((cust = acctExtended.verifyCustomer(name, pass)) != null)
+            if(cust != null)
             {
                 customer.Id = cust.Id;
                 customer.Name = cust.Name;
@@ -172,7 +170,6 @@ namespace MvcApplication4.Controllers
 
         public ActionResult delete(int id)
         {
-            Product p = acctExtended.findProduct(id);
             foreach(Product pro in cart)
             {
                 if(pro.Id == id)
@@ -194,19 +191,16 @@ namespace MvcApplication4.Controllers
             {
                 if(string.Equals(c.Name, name))
                 {
-                    string v = "User alredy Exists";
-                    return Json(v, JsonRequestBehavior.AllowGet);
+                    return Json("User alredy Exists", JsonRequestBehavior.AllowGet);
                 }
             }
-            string v1 = "User available";
-            return Json(v1, JsonRequestBehavior.AllowGet);
+            return Json("User available", JsonRequestBehavior.AllowGet);
         }
 
         [HttpPost]
         public ActionResult SearchProduct()
         {
-            string search = Request["search"];
-            TempData["Search"] = search;
+            TempData["Search"] = Request["search"];
             return RedirectToAction("Search", "Account");
         }
 

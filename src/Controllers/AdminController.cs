@@ -23,19 +23,16 @@ namespace MvcApplication4.Controllers
         {
             string Username = Request["UserName"];
             string Password = Request["Password"];
-            string messageAdmin;
             
-            if (admin.LoginChecker(Username, Password) == true)
+            if (admin.LoginChecker(Username, Password))
             {
-                messageAdmin = "Autheticated";
                 Session["Admin"] = Username;
-                TempData["message"] = messageAdmin;
+                TempData["message"] = "Autheticated";
                 return RedirectToAction("AdminHome");
             }
             else
             {
-                messageAdmin = "Wrong Username or Password";
-                TempData["message"] = messageAdmin;
+                TempData["message"] = "Wrong Username or Password";
                 return RedirectToAction("AdminLogin");
             }
             

@@ -61,8 +61,7 @@ namespace MvcApplication4.Controllers
         [HttpPost]
         public ActionResult SearchProduct()
         {
-            string search = Request["search"];
-            TempData["Search"] = search;
+            TempData["Search"] = Request["search"];
             return RedirectToAction("Search", "Home");
         }
 

@@ -12,10 +12,7 @@ namespace MvcApplication4.Models
         {
             using (Database1Entities db = new Database1Entities())
             {
-                var v = (from x in db.Customers.ToList()
-                         select x);
-
-                foreach (var item in v)
+                foreach (var item in db.Customers.ToList())
                 {
                     if (string.Equals(item.Name, c.Name) && string.Equals(item.Email, c.Email) && string.Equals(item.Phone, c.Phone) && string.Equals(item.Adderss, c.Adderss))
                     {
