@@ -52,6 +52,8 @@ namespace Tests
             admin = Controller<AdminController>(new NameValueCollection { { "UserName", "admin" }, { "Password", "admin" } });
             Assert.Equal("AdminLogin", ((RedirectToRouteResult)admin.Login()).RouteValues["action"]);
             Assert.Equal("Wrong Username or Password", admin.TempData["message"]);
+            admin = Controller<AdminController>(new NameValueCollection { { "UserName", "admin" } });
+            Assert.Equal("AdminLogin", ((RedirectToRouteResult)admin.Login()).RouteValues["action"]);
             Sql("DELETE FROM Admins");
             Assert.Equal("AdminLogin", ((RedirectToRouteResult)admin.Login()).RouteValues["action"]);
         }

@@ -11,7 +11,7 @@ namespace MvcApplication4.Models
             {
                 Admin adminUser = db.Admins.Find(1);
 
-                if(adminUser != null && adminUser.UserName.Equals(username) && Crypto.VerifyHashedPassword(adminUser.Password, password))
+                if(adminUser != null && adminUser.UserName.Equals(username) && Crypto.VerifyHashedPassword(adminUser.Password, password ?? ""))
                 {
                     return true;
                 }
